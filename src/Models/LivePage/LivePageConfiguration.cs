@@ -1,0 +1,9 @@
+namespace EVVEVAN.AcCommonUI.Models.LivePage
+{
+    public enum MediaType
+    {
+        TV,
+        Radio,
+        RadioTv,
+    }
+}
