@@ -23,7 +23,7 @@ namespace EVVEVAN.AcCommonUI.Services
                 using (var wc = new WebClient())
                 {
                     wc.Encoding = System.Text.Encoding.UTF8;
-                    var url = string.Format("http://www.broadcaster.example/php/media/chaos-api/folder/objects/{0}", folderId);
+                    var url = (System.Configuration.ConfigurationManager.AppSettings["ChaosApiUri"] ?? "http://www.broadcaster.example/php/media/chaos-api/folder/objects/") + folderId;
                     var j = wc.DownloadString(url);
                     var result = JsonConvert.DeserializeObject<IEnumerable<ChaosObject>>(j);
                     return result;

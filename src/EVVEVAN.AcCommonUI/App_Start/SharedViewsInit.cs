@@ -12,6 +12,14 @@ namespace EVVEVAN.AcCommonUI.App_Start
 			// register the virtual app with MVC
 			var virtualPathProvider = new EmbeddedViewsVirtualPathProvider();
 			
+			// Mono has no such field, but registers through the public method; outside a host (no request) there is nothing to register with
+			if (typeof (HostingEnvironment).GetField("_theHostingEnvironment", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic) == null)
+			{
+				if (HttpContext.Current != null)
+					HostingEnvironment.RegisterVirtualPathProvider(virtualPathProvider);
+				return;
+			}
+
 			// Hack to register a virtual path provider at runtime
 			var registered = typeof (HostingEnvironment)
 				.InvokeMember("_theHostingEnvironment",

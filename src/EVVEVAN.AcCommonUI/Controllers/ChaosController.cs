@@ -25,11 +25,6 @@ namespace EVVEVAN.AcCommonUI.Controllers
 		public ActionResult GetGallery(int folderId)
 		{
 			var chaosObjects = _chaosService.Get(folderId);
-			Mapper.CreateMap<Services.ChaosService.ChaosObject, ArticleListItem>()
-				.ForMember(a => a.TeaserText, b => b.MapFrom(c => c.Metadata.Description))
-				.ForMember(a => a.WideAspectImage, b => b.MapFrom(c => c.GetImage()));
-			Mapper.CreateMap<Services.ChaosService.Asset, ImageInfo>()
-				.ForMember(a => a.ImageUrl, b => b.MapFrom(c => c.Url));
 			var mapped = Mapper.Map<System.Collections.Generic.IEnumerable<ArticleListItem>>(chaosObjects.Where(x => x.GetImage() != null).ToList());
 			foreach (var item in mapped)
 			{

@@ -13,7 +13,7 @@ namespace EVVEVAN.AcCommonUI.Controllers
 		{
 			try
 			{
-				var request = (HttpWebRequest)WebRequest.Create("https://newsletter.example/list/soap/service.php?VIP_HTTP_AUTH&method=subscribe&mailinglistName=" + Uri.EscapeDataString(newsletter ?? string.Empty) + "&email=" + Uri.EscapeDataString(subscriberEmail ?? string.Empty) + "&ownUserId=0");
+				var request = (HttpWebRequest)WebRequest.Create((System.Configuration.ConfigurationManager.AppSettings["NewsletterServiceUri"] ?? "https://newsletter.example/list/soap/service.php") + "?VIP_HTTP_AUTH&method=subscribe&mailinglistName=" + Uri.EscapeDataString(newsletter ?? string.Empty) + "&email=" + Uri.EscapeDataString(subscriberEmail ?? string.Empty) + "&ownUserId=0");
 				request.Headers.Add(@"SOAP:Action");
 				request.Credentials = new NetworkCredential("soap", "<password>");
 				request.ContentType = "text/xml;charset=\"utf-8\"";

@@ -85,6 +85,7 @@ namespace EVVEVAN.AcCommonUI.Controllers
 				var socialPosts = _syndicationNodeService.GetPostings(
 					socialSyndicationSource.Source,
 					5, 0, null).ToList();
+				totalNewPost += socialPosts.Count(p => p.PostingID > socialSyndicationSource.LatestPostId);
 				var postId = socialPosts.FirstOrDefault() != null ? socialPosts.First().PostingID : 0;
 				updateString += postId + ";" + socialSyndicationSource.Source + ";" + socialSyndicationSource.Parser + ";" + socialSyndicationSource.Type + "|";
 

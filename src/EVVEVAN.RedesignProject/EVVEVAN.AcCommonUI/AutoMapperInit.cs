@@ -26,7 +26,15 @@ namespace EVVEVAN.AcCommonUI.App_Start
 
         public static void Start()
         {
-            Mapper.CreateMap<ScribbleEvent, ScribbleFeed>()
+            Mapper.Initialize(cfg => {
+            cfg.AddProfile<UIBindingsProfile>();
+            cfg.CreateMap<Services.ChaosService.ChaosObject, ArticleListItem>()
+				.ForMember(a => a.TeaserText, b => b.MapFrom(c => c.Metadata.Description))
+				.ForMember(a => a.WideAspectImage, b => b.MapFrom(c => c.GetImage()));
+            cfg.CreateMap<Services.ChaosService.Asset, ImageInfo>()
+				.ForMember(a => a.ImageUrl, b => b.MapFrom(c => c.Url));
+
+            cfg.CreateMap<ScribbleEvent, ScribbleFeed>()
                   .ForMember(a => a.FeedName, m => m.MapFrom(c => c.Title))
                   .ForMember(a => a.Created, m => m.MapFrom(c => c.Created))
                   .ForMember(a => a.EventId, m => m.MapFrom(c => c.EventId))
@@ -34,7 +42,7 @@ namespace EVVEVAN.AcCommonUI.App_Start
                   .ForMember(a => a.IsCommenting, m => m.MapFrom(c => c.IsCommenting))
                   .ForMember(a => a.Items, m => m.MapFrom(c => c.Posts));
 
-            Mapper.CreateMap<ScribblePost, ScribbleFeedItem>()
+            cfg.CreateMap<ScribblePost, ScribbleFeedItem>()
                   .ForMember(a => a.IsSticky, m => m.MapFrom(c => c.IsSticky))
                   .ForMember(a => a.IsComment, m => m.MapFrom(c => c.IsComment))
                   .ForMember(a => a.PostingText, m => m.MapFrom(c => c.Content))
@@ -44,16 +52,16 @@ namespace EVVEVAN.AcCommonUI.App_Start
                   .ForMember(a => a.PostId, m => m.MapFrom(c => c.PostID))
                   .ForMember(a => a.Creator, m => m.MapFrom(c => c.Creator));
 
-            Mapper.CreateMap<EVVEVAN.Sosy.Model.Medium, Models.ScribbleLive.Medium>()
+            cfg.CreateMap<EVVEVAN.Sosy.Model.Medium, Models.ScribbleLive.Medium>()
                 .ForMember(a => a.Type, m => m.MapFrom(c => c.Type))
                 .ForMember(a => a.Url, m => m.MapFrom(c => c.Url));
 
-            Mapper.CreateMap<EVVEVAN.Sosy.Model.Creator, Models.ScribbleLive.Creator>()
+            cfg.CreateMap<EVVEVAN.Sosy.Model.Creator, Models.ScribbleLive.Creator>()
                 .ForMember(a => a.Avatar, m => m.MapFrom(c => String.IsNullOrEmpty(c.Avatar) ? "http://www.broadcaster.example/assets/img/ratio-16-9.gif": c.Avatar))
                 .ForMember(a => a.Id, m => m.MapFrom(c => c.Id))
                 .ForMember(a => a.Name, m => m.MapFrom(c => c.Name));
 
-            Mapper.CreateMap<SyndicatedPosting, Post>()
+            cfg.CreateMap<SyndicatedPosting, Post>()
                .ForMember(a => a.DatePosted, m => m.MapFrom(c => DateTime.SpecifyKind(c.DatePostedUtc, DateTimeKind.Utc).ToLocalTime()))
                .ForMember(a => a.PostingId, m => m.MapFrom(c => c.PostingID))
                .ForMember(a => a.SubjectName, m => m.MapFrom(c => c.SubjectName))
@@ -63,7 +71,7 @@ namespace EVVEVAN.AcCommonUI.App_Start
                .ForMember(a => a.FormattedDatePosted, m => m.MapFrom(c => DateTimeHelper.GetShortedDateTime(null, DateTime.SpecifyKind(c.DatePostedUtc, DateTimeKind.Utc).ToLocalTime()).ToUpperInvariant()))
                .ForMember(a => a.AuthorName, m => m.MapFrom(c => c.AuthorName));
 
-            Mapper.CreateMap<ArticleWrapper, ThemeViewModel>()
+            cfg.CreateMap<ArticleWrapper, ThemeViewModel>()
                   .ForMember(a => a.LatestNews, m => m.MapFrom(c => c.Agents.FirstOrDefault(e => string.Equals(e.Name, "seneste", StringComparison.InvariantCultureIgnoreCase)) ?? c.Agents.GetAgentInvariantCultureIgnoreCase("Latestnews")))
                   .ForMember(a => a.Gallery, m => m.MapFrom(c => c.Agents.GetAgentInvariantCultureIgnoreCase("Gallery")))
                   .ForMember(a => a.FocusBoxes, m => m.MapFrom(c => c.FocusElements))
@@ -91,16 +99,16 @@ namespace EVVEVAN.AcCommonUI.App_Start
                           model.Prioritized.Items = prioritized;
                       });
 
-            Mapper.CreateMap<ArticleWrapper, ArticleListViewModel>()
+            cfg.CreateMap<ArticleWrapper, ArticleListViewModel>()
                   .ForMember(m => m.LatestNews, c => c.MapFrom(wrapper => wrapper.Agents.FirstOrDefault(e => string.Equals(e.Name, "alle", StringComparison.InvariantCultureIgnoreCase)) ?? wrapper.Agents.FirstOrDefault(e => string.Equals(e.Name, "seneste", StringComparison.InvariantCultureIgnoreCase)) ?? wrapper.Agents.FirstOrDefault(e => string.Equals(e.Name, "latestnews", StringComparison.InvariantCultureIgnoreCase)) ?? wrapper.Agents.GetAgentInvariantCultureIgnoreCase("ArticleList")))
                   .ForMember(m => m.RightColumnLatestNews, c => c.MapFrom(wrapper => wrapper.Agents.GetAgent("2012nytdesign_seneste_sektion").Limit(10)))
                   .ForMember(m => m.RightColumnPrioritized, c => c.MapFrom(wrapper => wrapper.Agents.GetAgent("2012nytdesign_prioriterede").Limit(3)));
 
-            Mapper.CreateMap<ArticleWrapper, SlideShowViewModel>()
+            cfg.CreateMap<ArticleWrapper, SlideShowViewModel>()
                   .InheritMappingFromDestinationBaseType()
                   .ForMember(a => a.MoreSlideShows, m => m.MapFrom(c => c.Agents.GetAgent("Flerebilledserier")));
 
-            Mapper.CreateMap<Slide, ArticleListItem>()
+            cfg.CreateMap<Slide, ArticleListItem>()
                   .ForMember(a => a.Headline, m => m.MapFrom(c => c.Header))
                   .ForMember(a => a.TeaserText, m => m.MapFrom(c => String.Format("{0}{1}", c.ImageText, Copyrights(c))))
                   .ForMember(a => a.WideAspectImage, m => m.MapFrom(c =>
@@ -116,11 +124,11 @@ namespace EVVEVAN.AcCommonUI.App_Start
                         }));
 
             
-            Mapper.CreateMap<SlideshowElement, ArticleList>()
+            cfg.CreateMap<SlideshowElement, ArticleList>()
                        .ForMember(a => a.Headline, m => m.MapFrom(c => c.Header))
                        .ForMember(a => a.Items, m => m.MapFrom(c => c.Slides));
 
-            Mapper.CreateMap<Image, ArticleListItem>()
+            cfg.CreateMap<Image, ArticleListItem>()
                   .ForMember(a => a.Headline, m => m.MapFrom(c => c.ImageText))
                   .ForMember(a => a.TeaserText, m => m.MapFrom(c => String.Format("{0}{1}", c.ImageText, Copyrights(c))))
                   .ForMember(a => a.WideAspectImage, m => m.MapFrom(c => 
@@ -134,7 +142,7 @@ namespace EVVEVAN.AcCommonUI.App_Start
                             Photographer = c.Photographer,
                             Width = c.Width
                         }));
-      
+            });
         }
 
         private static string Copyrights(Image image)

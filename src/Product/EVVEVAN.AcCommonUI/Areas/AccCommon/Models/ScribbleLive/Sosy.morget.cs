@@ -63,7 +63,7 @@ namespace EVVEVAN.AcCommonUI.Models.ScribbleLive
     {
         public string Header { get; set; }
 
-        public List<SocialSyndicationSource> SocialSyndicationSources = new List<SocialSyndicationSource>();       
+        public List<SocialSyndicationSource> SocialSyndicationSources { get; set; } = new List<SocialSyndicationSource>();       
     }
 
     public class SocialSyndicationSource
