@@ -55,13 +55,11 @@ namespace EVVEVAN.Stubs.Server
 			switch (segments[0])
 			{
 				case "chaos-api":
-					if (_chaosFolders.ContainsKey(last))
-						Write(response, "application/json", Encoding.UTF8.GetBytes(_chaosFolders[last].ToString()));
-					else
-						response.StatusCode = 404;
+					_chaosFolders.TryGetValue(last, out var folder);
+					WriteJson(response, folder);
 					break;
 				case "chaos-upload":
-					Write(response, "application/json", Encoding.UTF8.GetBytes(Upload(request, last).ToString(Formatting.None)));
+					WriteJson(response, Upload(request, last));
 					break;
 				case "chaos-files":
 					var key = segments[1] + "/" + last;
@@ -75,10 +73,8 @@ namespace EVVEVAN.Stubs.Server
 					Write(response, "text/xml", Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><response><result>" + result + "</result></response>"));
 					break;
 				case "livepage":
-					if (_livePages.ContainsKey(last))
-						Write(response, "application/json", Encoding.UTF8.GetBytes(_livePages[last].ToString()));
-					else
-						response.StatusCode = 404;
+					_livePages.TryGetValue(last, out var livePage);
+					WriteJson(response, livePage);
 					break;
 				default:
 					response.StatusCode = 404;
@@ -99,12 +95,13 @@ namespace EVVEVAN.Stubs.Server
 			foreach (var part in body.Split(new[] { boundary }, StringSplitOptions.None))
 			{
 				var headerEnd = part.IndexOf("\r\n\r\n", StringComparison.Ordinal);
-				var fileName = headerEnd < 0 ? null : Header(part.Substring(0, headerEnd), "filename=\"");
+				var headers = headerEnd < 0 ? "" : part.Substring(0, headerEnd);
+				var fileName = Header(headers, "filename=\"");
 				if (string.IsNullOrEmpty(fileName))
 					continue;
 				var id = Guid.NewGuid().ToString();
 				fileName = Path.GetFileName(fileName.Replace('\\', '/'));
-				ChaosFiles[id + "/" + fileName] = new KeyValuePair<string, byte[]>(Header(part.Substring(0, headerEnd), "Content-Type: ") ?? "application/octet-stream",
+				ChaosFiles[id + "/" + fileName] = new KeyValuePair<string, byte[]>(Header(headers, "Content-Type: ") ?? "application/octet-stream",
 					Latin1.GetBytes(part.Substring(headerEnd + 4, part.Length - headerEnd - 6)));
 				var url = "http://" + request.Url.Authority + "/chaos-files/" + id + "/" + Uri.EscapeDataString(fileName);
 				var chaosObject = JObject.FromObject(new
@@ -144,6 +141,15 @@ namespace EVVEVAN.Stubs.Server
 			if (!MailingLists.ContainsKey(list))
 				MailingLists[list] = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 			return MailingLists[list].Add(email);
+		}
+
+		/// <summary>Writes the JSON, or answers 404 where there is none.</summary>
+		private static void WriteJson(HttpListenerResponse response, JToken json)
+		{
+			if (json == null)
+				response.StatusCode = 404;
+			else
+				Write(response, "application/json", Encoding.UTF8.GetBytes(json.ToString(Formatting.None)));
 		}
 
 		private static void Write(HttpListenerResponse response, string contentType, byte[] content)

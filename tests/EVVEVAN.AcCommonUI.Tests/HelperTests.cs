@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using EVVEVAN.AcCommonUI.Exceptions;
 using EVVEVAN.AcCommonUI.Helpers;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
-using EVVEVAN.AcCommonUI;
 using Moq;
 using Xunit;
 
