@@ -9,11 +9,11 @@ if [ -d site ]; then for p in site/*.pid; do [ -f "$p" ] && kill "$(cat "$p")" 2
 command -v fastcgi-mono-server4 >/dev/null && command -v nginx >/dev/null && command -v mcs >/dev/null ||
   { apt-get update && apt-get install -y --no-install-recommends mono-runtime libmono-system-web4.0-cil \
       libmono-system-web-mvc3.0-cil mono-mcs mono-fastcgi-server4 nginx-light; }
-dotnet build -c Release src/EVVEVAN.AcCommonUI.csproj
+dotnet build -c Release src/EVVEVAN.AcCommonUI/EVVEVAN.AcCommonUI.csproj
 dotnet build -c Release stubs/Server/StubServer.csproj
 rm -rf site && mkdir -p site/bin site/App_Data site/tmp
 cp example/Web.config example/Global.asax site/
-cp src/bin/Release/net48/{EVVEVAN.*,AutoMapper,Newtonsoft.Json}.dll site/bin/
+cp src/EVVEVAN.AcCommonUI/bin/Release/net48/{EVVEVAN.*,AutoMapper,Newtonsoft.Json}.dll site/bin/
 cp stubs/*.json site/App_Data/
 sed "s#SITE#$site#g" example/nginx.conf > site/nginx.conf
 nohup mono stubs/Server/bin/Release/net48/StubServer.exe 8091 stubs > site/stub-server.log 2>&1 &
