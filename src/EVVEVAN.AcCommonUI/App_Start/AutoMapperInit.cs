@@ -147,7 +147,7 @@ namespace EVVEVAN.AcCommonUI.App_Start
 
         private static string Copyrights(Image image)
         {
-            string colnected = string.Empty;
+            string collected = string.Empty;
             List<string> cprStrings = new List<string>();
             
             if (!string.IsNullOrEmpty(image.Photographer))
@@ -163,18 +163,18 @@ namespace EVVEVAN.AcCommonUI.App_Start
             if (cprStrings.Count() > 0)
             {
                 string cpr = string.Format("{0}", string.Join(" ",cprStrings.ToArray()));
-                colnected += cpr;
+                collected += cpr;
             }
-            return colnected;
+            return collected;
         }
 
         private static string MakeLink(string txt)
         {
             var regx = new Regex("http://([\\w+?\\.\\w+])+([a-zA-Z0-9\\~\\!\\@\\#\\$\\%\\^\\&amp;\\*\\(\\)_\\-\\=\\+\\\\\\/\\?\\.\\:\\;\\'\\,]*)?", RegexOptions.IgnoreCase);
-            MatchCollection mactches = regx.Matches(txt);
+            MatchCollection matches = regx.Matches(txt);
             var result = new StringBuilder();
             int last = 0;
-            foreach (Match match in mactches)
+            foreach (Match match in matches)
             {
                 result.Append(HttpUtility.HtmlEncode(txt.Substring(last, match.Index - last)));
                 string encodedUrl = HttpUtility.HtmlEncode(match.Value);

@@ -61,10 +61,10 @@ namespace EVVEVAN.AcCommonUI.Mvc
             foreach (var resourceName in containingAssembly.GetManifestResourceNames().Where(a => a.ToLower().Contains("views")))
             {
                 var resourceNameQ = resourceName;
-                var q = resourceNameQ.ToLower();
-                var x = q.IndexOf("views");
+                var lowerName = resourceNameQ.ToLower();
+                var viewsIndex = lowerName.IndexOf("views");
                 var parts = new List<string> { "~" };
-                parts.AddRange(q.Substring(x).Split('.'));
+                parts.AddRange(lowerName.Substring(viewsIndex).Split('.'));
                 var key = new EmbeddedResourceKey(parts);
                 _views.Add(key, () => containingAssembly.GetManifestResourceStream(resourceNameQ));
             }

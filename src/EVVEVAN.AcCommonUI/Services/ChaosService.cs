@@ -24,8 +24,8 @@ namespace EVVEVAN.AcCommonUI.Services
                 {
                     wc.Encoding = System.Text.Encoding.UTF8;
                     var url = (System.Configuration.ConfigurationManager.AppSettings["ChaosApiUri"] ?? "http://www.broadcaster.example/php/media/chaos-api/folder/objects/") + folderId;
-                    var j = wc.DownloadString(url);
-                    var result = JsonConvert.DeserializeObject<IEnumerable<ChaosObject>>(j);
+                    var json = wc.DownloadString(url);
+                    var result = JsonConvert.DeserializeObject<IEnumerable<ChaosObject>>(json);
                     return result;
                 }
             }

@@ -51,9 +51,9 @@ namespace EVVEVAN.AcCommonUI.Helpers.LivePage
 		{
 			protected override WebRequest GetWebRequest(Uri uri)
 			{
-				var w = base.GetWebRequest(uri);
-				w.Timeout = 5000;
-				return w;
+				var request = base.GetWebRequest(uri);
+				request.Timeout = 5000;
+				return request;
 			}
 		}
 	}
