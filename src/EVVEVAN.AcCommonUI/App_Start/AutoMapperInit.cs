@@ -162,8 +162,7 @@ namespace EVVEVAN.AcCommonUI.App_Start
             }
             if (cprStrings.Count() > 0)
             {
-                string cpr = string.Format("{0}", string.Join(" ",cprStrings.ToArray()));
-                collected += cpr;
+                collected += string.Join(" ", cprStrings);
             }
             return collected;
         }
@@ -192,8 +191,7 @@ namespace EVVEVAN.AcCommonUI.App_Start
 
            if(seeAllAgent != null && seeAllAgent.Postings != null && seeAllAgent.Postings.Any())
            {
-               AgentPosting agentPosting = seeAllAgent.Postings[0];
-               return agentPosting.Url;
+               return seeAllAgent.Postings[0].Url;
            }
            return null;
         }

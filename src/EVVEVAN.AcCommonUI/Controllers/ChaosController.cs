@@ -30,8 +30,7 @@ namespace EVVEVAN.AcCommonUI.Controllers
 			{
 				item.TeaserText = item.TeaserText.Equals("[]") ? string.Empty : item.TeaserText;
 			}
-			var result = PartialView("chaos-gallery", new ArticleList {Headline = mapped.Any() ? "Billedgalleri" : "NOCHAOSDATA", Items = mapped});
-			return result;
+			return PartialView("chaos-gallery", new ArticleList {Headline = mapped.Any() ? "Billedgalleri" : "NOCHAOSDATA", Items = mapped});
 		}
 		
 		public ActionResult GetGalleryUpload(string folderId)

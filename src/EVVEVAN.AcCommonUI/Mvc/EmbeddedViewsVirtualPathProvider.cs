@@ -41,8 +41,7 @@ namespace EVVEVAN.AcCommonUI.Mvc
         
         public override int GetHashCode()
         {
-            int hashCode = (Parts != null ? string.Join(".", Parts).GetHashCode() : 0);
-            return hashCode;
+            return Parts != null ? string.Join(".", Parts).GetHashCode() : 0;
         }
     }
     
@@ -60,21 +59,19 @@ namespace EVVEVAN.AcCommonUI.Mvc
             _views = new Dictionary<EmbeddedResourceKey, Func<Stream>>();
             foreach (var resourceName in containingAssembly.GetManifestResourceNames().Where(a => a.ToLower().Contains("views")))
             {
-                var resourceNameQ = resourceName;
-                var lowerName = resourceNameQ.ToLower();
+                var lowerName = resourceName.ToLower();
                 var viewsIndex = lowerName.IndexOf("views");
                 var parts = new List<string> { "~" };
                 parts.AddRange(lowerName.Substring(viewsIndex).Split('.'));
                 var key = new EmbeddedResourceKey(parts);
-                _views.Add(key, () => containingAssembly.GetManifestResourceStream(resourceNameQ));
+                _views.Add(key, () => containingAssembly.GetManifestResourceStream(resourceName));
             }
         }
 
         public override bool FileExists(string virtualPath)
         {
             var appRelVirtPath = VirtualPathUtility.ToAppRelative(virtualPath);
-            var result = HasStreamFunc(appRelVirtPath) || base.FileExists(virtualPath);
-            return result;
+            return HasStreamFunc(appRelVirtPath) || base.FileExists(virtualPath);
         }
         
         public override VirtualFile GetFile(string virtualPath)
@@ -93,8 +90,7 @@ namespace EVVEVAN.AcCommonUI.Mvc
         private bool HasStreamFunc(string virtualPath)
         {
             var resKey = GetResourceKey(virtualPath);
-            var result = _views.ContainsKey(resKey);
-            return result;
+            return _views.ContainsKey(resKey);
         }
 
         private static EmbeddedResourceKey GetResourceKey(string virtualPath)

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using System.Net;
 using System.Web;
@@ -15,9 +14,6 @@ namespace EVVEVAN.AcCommonUI.Services
     {
         public IEnumerable<ChaosObject> Get(int folderId)
         {
-            var serializer = new JsonSerializer();
-            serializer.Converters.Add(new IsoDateTimeConverter());
-
             try
             {
                 using (var wc = new WebClient())
@@ -25,8 +21,7 @@ namespace EVVEVAN.AcCommonUI.Services
                     wc.Encoding = System.Text.Encoding.UTF8;
                     var url = (System.Configuration.ConfigurationManager.AppSettings["ChaosApiUri"] ?? "http://www.broadcaster.example/php/media/chaos-api/folder/objects/") + folderId;
                     var json = wc.DownloadString(url);
-                    var result = JsonConvert.DeserializeObject<IEnumerable<ChaosObject>>(json);
-                    return result;
+                    return JsonConvert.DeserializeObject<IEnumerable<ChaosObject>>(json);
                 }
             }
             catch (WebException ex)

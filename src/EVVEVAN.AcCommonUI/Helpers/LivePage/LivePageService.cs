@@ -28,8 +28,7 @@ namespace EVVEVAN.AcCommonUI.Helpers.LivePage
 					var uri = LivePageApiUrl + postingGuid.ToString();
 					var json = client.DownloadString(uri);
 
-					var result = JsonConvert.DeserializeObject<LivePageConfiguration>(json);
-					return result;
+					return JsonConvert.DeserializeObject<LivePageConfiguration>(json);
 				}
 			}
 			catch (WebException webexception)
