@@ -86,10 +86,10 @@ namespace EVVEVAN.AcCommonUI.Controllers
 			using (var memoryStream = new MemoryStream())
 			{
 				int bytesRead;
-				var target = new byte[0x4000]; //16kb read buffer..
-				while ((bytesRead = input.Read(target, 0, target.Length)) > 0)
+				var buffer = new byte[0x4000]; //16kb read buffer..
+				while ((bytesRead = input.Read(buffer, 0, buffer.Length)) > 0)
 				{
-					memoryStream.Write(target, 0, bytesRead);
+					memoryStream.Write(buffer, 0, bytesRead);
 				}
 
 				return memoryStream.ToArray();
